@@ -1,0 +1,6 @@
+/// <summary>
+/// An empty internal type with no members, visible only inside its assembly.
+/// </summary>
+internal class UnusedMarker
+{
+}
