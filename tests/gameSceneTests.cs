@@ -12,6 +12,11 @@ public class gameSceneTests : playerTest {
 		return System.Math.Abs (1 - System.Math.Abs (a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w));
 	}
 
+	static void assertAt (Transform camera, Transform place) {
+		Assert.InRange (distance (camera.position, place.position), 0, 0.01f);
+		Assert.InRange (distance (camera.rotation, place.rotation), 0, 1e-4f);
+	}
+
 	static bool turned () {
 		return System.Math.Abs (find ("bottomPanel").rotation.z) > 0.99f;
 	}
@@ -29,17 +34,15 @@ public class gameSceneTests : playerTest {
 		Assert.True (turned ());
 		Assert.InRange (distance (camera.position, init.position), 1, 20);
 		run ("wait 3");
-		Assert.InRange (distance (camera.position, init.position), 0, 0.01f);
-		Assert.InRange (distance (camera.rotation, init.rotation), 0, 1e-4f);
+		assertAt (camera, init);
 		run ("changeStatus false", "wait 0.1");
 		assertLights (true);
 		Assert.InRange (distance (camera.position, final.position), 1, 20);
 		run ("wait 3");
-		Assert.InRange (distance (camera.position, final.position), 0, 0.01f);
-		Assert.InRange (distance (camera.rotation, final.rotation), 0, 1e-4f);
+		assertAt (camera, final);
 		run ("changeStatus true", "wait 3");
 		assertLights (false);
-		Assert.InRange (distance (camera.position, init.position), 0, 0.01f);
+		assertAt (camera, init);
 	}
 
 	[Fact]
