@@ -64,7 +64,7 @@ public static class Program {
 	}
 
 	static void click (string[] words) {
-		foreach (MonoBehaviour behaviour in Player.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ())) {
+		foreach (MonoBehaviour behaviour in Player.active ()) {
 			MethodInfo handler = behaviour.GetType ().GetMethod (words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
 			if (handler != null) {
 				object[] args = handler.GetParameters ().Select (p => Convert.ChangeType (words[1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray ();
@@ -103,14 +103,10 @@ public static class Program {
 		return o.GetComponent<T> ();
 	}
 
-	// An option button whose highlight is its child at highlightIndex.
-	static void option (Transform parent, string name, int highlightIndex) {
-		add<Transform> (parent, name, new[] { "background", "text", "icon", "frame" }.Take (highlightIndex).Append ("highlight").ToArray ());
-	}
-
+	// Option buttons, each with its highlight as its child at highlightIndex.
 	static void options (Transform parent, int highlightIndex, params string[] names) {
 		foreach (string name in names) {
-			option (parent, name, highlightIndex);
+			add<Transform> (parent, name, new[] { "background", "text", "icon", "frame" }.Take (highlightIndex).Append ("highlight").ToArray ());
 		}
 	}
 

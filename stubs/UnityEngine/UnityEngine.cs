@@ -350,7 +350,7 @@ namespace UnityEngine {
 			}
 		}
 
-		static List<MonoBehaviour> active () {
+		internal static List<MonoBehaviour> active () {
 			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 		}
 
