@@ -23,8 +23,7 @@ public class menuControl : MonoBehaviour {
 
 		// A zero from GetInt means the key was never written, so this block runs only on the first
 		// launch. It seeds every option that the switches below read back.
-		int temp = PlayerPrefs.GetInt("firstRun");
-		if (temp == 0) {
+		if (PlayerPrefs.GetInt("firstRun") == 0) {
 			PlayerPrefs.SetInt("GameDifficulty", 3);
 			PlayerPrefs.SetInt("PlayerColor", 1);
 			PlayerPrefs.SetInt("sameView", 0);
