@@ -310,7 +310,6 @@ public class menuControl : MonoBehaviour {
 	
 	void panelSlerp(){
 		float newPosition;
-		Vector2 vec2;
 		
 		if (activePanel == singlePanel.transform.gameObject) {
 			// Lerp with a factor of deltaTime*6 moves a share of the remaining gap each frame, so
@@ -318,29 +317,24 @@ public class menuControl : MonoBehaviour {
 			// 0.1: from x = 1000 the panel reaches 900, then 810, then 729. finalPositionCenter is
 			// never assigned, so the target is 0.
 			newPosition = Mathf.Lerp (singlePanel.anchoredPosition.x, finalPositionCenter, Time.deltaTime * 6);
-			vec2 = new Vector2 (newPosition, singlePanel.anchoredPosition.y);
-			singlePanel.anchoredPosition = vec2;
+			singlePanel.anchoredPosition = new Vector2 (newPosition, singlePanel.anchoredPosition.y);
 		} else if (activePanel == multiPanel.transform.gameObject) {
 			newPosition = Mathf.Lerp (multiPanel.anchoredPosition.x, finalPositionCenter, Time.deltaTime * 6);
-			vec2 = new Vector2 (newPosition, multiPanel.anchoredPosition.y);
-			multiPanel.anchoredPosition = vec2;
+			multiPanel.anchoredPosition = new Vector2 (newPosition, multiPanel.anchoredPosition.y);
 		}
 	}
 	
 	void panelSlerpAway(){
 		float newPosition;
-		Vector2 vec2;
 		
 		if (inActivePanel == singlePanel.transform.gameObject) {
 			// Same easing as panelSlerp, toward x = 1000. At 60 fps a panel at 0 moves to 100,
 			// then 190.
 			newPosition = Mathf.Lerp (singlePanel.anchoredPosition.x, finalPositionAway, Time.deltaTime * 6);
-			vec2 = new Vector2 (newPosition, singlePanel.anchoredPosition.y);
-			singlePanel.anchoredPosition = vec2;
+			singlePanel.anchoredPosition = new Vector2 (newPosition, singlePanel.anchoredPosition.y);
 		} else if (inActivePanel == multiPanel.transform.gameObject) {
 			newPosition = Mathf.Lerp (multiPanel.anchoredPosition.x, finalPositionAway, Time.deltaTime * 6);
-			vec2 = new Vector2 (newPosition, multiPanel.anchoredPosition.y);
-			multiPanel.anchoredPosition = vec2;
+			multiPanel.anchoredPosition = new Vector2 (newPosition, multiPanel.anchoredPosition.y);
 		}
 	}
 	
